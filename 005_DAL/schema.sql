@@ -158,3 +158,135 @@ create table veiculo (
     dtinativocontrato timestamp,
     percvalorcontrato numeric
 );
+
+create table conhecimentonotafiscal (
+    idconhecimento bigint not null references conhecimento (id),
+    chaveacesso varchar(44) not null,
+    numeronotafiscal integer not null,
+    primary key (idconhecimento, chaveacesso)
+);
+
+create table aboutjetclass (
+    id bigserial primary key,
+    urlnorvetor varchar(200) not null,
+    usuarionorvetor varchar(60) not null,
+    senhanorvetor varchar(60) not null,
+    dataultimaverificacaonorvetor timestamp not null,
+    versaosistema integer not null,
+    releasesistema integer not null,
+    subreleasesistema integer not null
+);
+
+create table pracapedagio (
+    id bigint primary key,
+    nome varchar(100),
+    rodovia varchar(60),
+    valor numeric not null,
+    dtalteracao timestamp not null
+);
+
+create table gerenciamentoservico (
+    id bigint primary key,
+    descricao varchar(200)
+);
+
+create table gerenciamentoservicoversao (
+    id bigint primary key,
+    versao integer not null,
+    descricao varchar(200)
+);
+
+create table filial (
+    grupo integer not null,
+    empresa_id integer not null,
+    codigo integer not null,
+    cnpj varchar(14) not null unique,
+    primary key (grupo, empresa_id, codigo)
+);
+
+create table xmldocumentoeletronico (
+    chaveacesso varchar(44) primary key,
+    numerodocumento integer not null,
+    xml text not null
+);
+
+create table cadastrointegracao (
+    id bigserial primary key,
+    tipointegracao integer not null,
+    ambiente integer not null,
+    grupo integer not null,
+    empresa integer not null,
+    filial integer not null,
+    unidade integer not null,
+    cnpj varchar(14),
+    usuario varchar(60),
+    senha varchar(60),
+    token varchar(200),
+    codigotransportadora varchar(20),
+    porta integer not null default 0
+);
+
+create table url (
+    id bigserial primary key,
+    idcadastrointegracao_id bigint not null references cadastrointegracao (id),
+    tipourl integer not null,
+    ambiente integer not null,
+    url varchar(200) not null
+);
+
+create table xmlintegracao (
+    id bigserial primary key,
+    idcadastrointegracao_id bigint not null references cadastrointegracao (id),
+    dtinc timestamp not null,
+    tipoxmlenvio integer not null,
+    xmlenvio text,
+    xmlretorno text,
+    mensagem text,
+    protocolo varchar(60)
+);
+
+create table notafiscalbaixada (
+    id bigserial primary key,
+    idcadastrointegracao_id bigint not null references cadastrointegracao (id),
+    dtinc timestamp not null,
+    situacao integer not null,
+    chaveacesso varchar(44) not null unique,
+    numeronotafiscal integer not null,
+    protocolo varchar(60)
+);
+
+create table documentointegracao (
+    id bigserial primary key,
+    idcadastrointegracao_id bigint not null references cadastrointegracao (id),
+    dtinc timestamp not null,
+    situacao integer not null,
+    tipodocumento integer not null,
+    grupo integer not null,
+    empresa integer not null,
+    filial integer not null,
+    unidade integer not null,
+    diferenciadornumero integer,
+    serie integer,
+    numero integer,
+    placa varchar(7),
+    valor numeric,
+    dtautorizacao timestamp,
+    chaveacesso varchar(44)
+);
+
+create table documentointegracaocomposicao (
+    id bigserial primary key,
+    iddocumentointegracao bigint not null references documentointegracao (id),
+    situacao integer not null,
+    tipodocumento integer not null,
+    chaveacesso varchar(44) not null
+);
+
+create table xmlimportacaonfse (
+    id bigserial primary key,
+    idcadastrointegracao_id bigint not null references cadastrointegracao (id),
+    dtinc timestamp not null,
+    nomearquivo varchar(200) not null,
+    situacao integer not null,
+    xmlarquivo text
+);

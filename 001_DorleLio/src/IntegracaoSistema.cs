@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Util;
+using Enums = Model.Enums;
 
 namespace DorleLio
 {

@@ -39,13 +39,13 @@ namespace DAL.Repositorio
         /// </summary>
         public T inserir<T>(T entidade)
         {
-            var propriedades = colunas(typeof(T)).Where(p => p.Name != "id" || !Equals(p.GetValue(entidade), 0L)).ToList();
+            var id = typeof(T).GetProperty("id", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+            var propriedades = colunas(typeof(T)).Where(p => p != id || !Equals(p.GetValue(entidade), 0L)).ToList();
             var sql = string.Format("insert into {0} ({1}) values ({2})", typeof(T).Name.ToLower(),
                 string.Join(", ", propriedades.Select(p => p.Name.ToLower())),
                 string.Join(", ", propriedades.Select((p, i) => "@p" + i)));
             var valores = propriedades.Select(p => p.GetValue(entidade)).ToArray();
 
-            var id = typeof(T).GetProperty("id");
             if (id == null)
             {
                 this.executar(sql, valores);
