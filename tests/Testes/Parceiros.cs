@@ -72,7 +72,7 @@ namespace Testes
             return File.ReadAllText(Path.Combine(this.pasta, caminho));
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Console.SetError(this.erroPadrao);
             this.servidor.parar();
