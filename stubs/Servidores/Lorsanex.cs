@@ -117,7 +117,7 @@ namespace Servidores
         private Resposta registrarConhecimento(string operacao, XElement pedido)
         {
             var campos = new[] { "NotaFiscal", "ConhecimentoTransporte", "DataHoraAutorizacao", "IdentificacaoCarro", "Valor" };
-            string nome = nomeSeguro(valor(pedido, "ConhecimentoTransporte"));
+            string nome = valor(pedido, "ConhecimentoTransporte");
             new XDocument(new XElement("RegistroTransporte", campos.Select(c => new XElement(c, valor(pedido, c)))))
                 .Save(Path.Combine(this.subpasta("conhecimentos"), nome + ".xml"));
             return this.responde(operacao, "1", "Conhecimento registrado");

@@ -110,7 +110,7 @@ namespace Servidores
                 {
                     return Resposta.texto(400, "Comprovante vazio");
                 }
-                File.WriteAllBytes(Path.Combine(this.subpasta("comprovantes"), nomeSeguro(requisicao.rota[1]) + ".pdf"), pdf);
+                File.WriteAllBytes(Path.Combine(this.subpasta("comprovantes"), requisicao.rota[1] + ".pdf"), pdf);
                 return Resposta.texto(200, "");
             }
             return this.trataComum(requisicao);
