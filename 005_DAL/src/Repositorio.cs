@@ -39,7 +39,7 @@ namespace DAL.Repositorio
         /// </summary>
         public T inserir<T>(T entidade)
         {
-            var id = typeof(T).GetProperty("id", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+            var id = chave(typeof(T));
             var propriedades = colunas(typeof(T)).Where(p => p != id || !Equals(p.GetValue(entidade), 0L)).ToList();
             var sql = string.Format("insert into {0} ({1}) values ({2})", typeof(T).Name.ToLower(),
                 string.Join(", ", propriedades.Select(p => p.Name.ToLower())),
@@ -59,10 +59,16 @@ namespace DAL.Repositorio
 
         public void atualizar<T>(T entidade)
         {
-            var propriedades = colunas(typeof(T)).Where(p => p.Name != "id").ToList();
+            var id = chave(typeof(T));
+            var propriedades = colunas(typeof(T)).Where(p => p != id).ToList();
             var sql = string.Format("update {0} set {1} where id = @p{2}", typeof(T).Name.ToLower(),
                 string.Join(", ", propriedades.Select((p, i) => p.Name.ToLower() + " = @p" + i)), propriedades.Count);
-            this.executar(sql, propriedades.Select(p => p.GetValue(entidade)).Concat(new[] { typeof(T).GetProperty("id").GetValue(entidade) }).ToArray());
+            this.executar(sql, propriedades.Select(p => p.GetValue(entidade)).Concat(new[] { id.GetValue(entidade) }).ToArray());
+        }
+
+        private static PropertyInfo chave(Type tipo)
+        {
+            return tipo.GetProperty("id", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
         }
 
         private static IEnumerable<PropertyInfo> colunas(Type tipo)
