@@ -92,183 +92,126 @@ namespace DorleLio.LorsanexWS {
         }
     }
     
-    /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3062.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class ObterNotasFiscaisPorPeriodoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+    public abstract class RetornoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
+        
+        protected RetornoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <summary>
+        /// A MensagemRetorno, que toda operação devolve primeiro.
+        /// </summary>
+        public MensagemRetorno Result {
+            get {
+                return this.resultado<MensagemRetorno>(0);
+            }
+        }
+        
+        protected T resultado<T>(int indice) {
+            this.RaiseExceptionIfNecessary();
+            return ((T)(this.results[indice]));
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3062.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class ObterNotasFiscaisPorPeriodoCompletedEventArgs : RetornoCompletedEventArgs {
         
         internal ObterNotasFiscaisPorPeriodoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
+                base(results, exception, cancelled, userState) {
         }
         
-        /// <remarks/>
-        public MensagemRetorno Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MensagemRetorno)(this.results[0]));
-            }
-        }
-        
-        /// <remarks/>
         public byte[] NotasFiscais {
             get {
-                this.RaiseExceptionIfNecessary();
-                return ((byte[])(this.results[1]));
+                return this.resultado<byte[]>(1);
             }
         }
     }
     
-    /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3062.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class ObterNotasFiscaisNaoLidasCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
+    public class ObterNotasFiscaisNaoLidasCompletedEventArgs : RetornoCompletedEventArgs {
         
         internal ObterNotasFiscaisNaoLidasCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
+                base(results, exception, cancelled, userState) {
         }
         
-        /// <remarks/>
-        public MensagemRetorno Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MensagemRetorno)(this.results[0]));
-            }
-        }
-        
-        /// <remarks/>
         public byte[] NotasFiscais {
             get {
-                this.RaiseExceptionIfNecessary();
-                return ((byte[])(this.results[1]));
+                return this.resultado<byte[]>(1);
             }
         }
         
-        /// <remarks/>
         public string Protocolo {
             get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[2]));
+                return this.resultado<string>(2);
             }
         }
     }
     
-    /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3062.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class ObterRegistrosTransportePorPeriodoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
+    public class ObterRegistrosTransportePorPeriodoCompletedEventArgs : RetornoCompletedEventArgs {
         
         internal ObterRegistrosTransportePorPeriodoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
+                base(results, exception, cancelled, userState) {
         }
         
-        /// <remarks/>
-        public MensagemRetorno Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MensagemRetorno)(this.results[0]));
-            }
-        }
-        
-        /// <remarks/>
         public RegistroTransporte[] RegistrosTransporte {
             get {
-                this.RaiseExceptionIfNecessary();
-                return ((RegistroTransporte[])(this.results[1]));
+                return this.resultado<RegistroTransporte[]>(1);
             }
         }
     }
     
-    /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3062.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class ObterRegistrosTransporteNaoLidosCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
+    public class ObterRegistrosTransporteNaoLidosCompletedEventArgs : RetornoCompletedEventArgs {
         
         internal ObterRegistrosTransporteNaoLidosCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
+                base(results, exception, cancelled, userState) {
         }
         
-        /// <remarks/>
-        public MensagemRetorno Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MensagemRetorno)(this.results[0]));
-            }
-        }
-        
-        /// <remarks/>
         public RegistroTransporte[] RegistrosTransporte {
             get {
-                this.RaiseExceptionIfNecessary();
-                return ((RegistroTransporte[])(this.results[1]));
+                return this.resultado<RegistroTransporte[]>(1);
             }
         }
         
-        /// <remarks/>
         public string Protocolo {
             get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[2]));
+                return this.resultado<string>(2);
             }
         }
     }
     
-    /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3062.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class RegistrarDadosLidosCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
+    public class RegistrarDadosLidosCompletedEventArgs : RetornoCompletedEventArgs {
         
         internal RegistrarDadosLidosCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public MensagemRetorno Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MensagemRetorno)(this.results[0]));
-            }
+                base(results, exception, cancelled, userState) {
         }
     }
     
-    /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3062.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class RegistrarConhecimentoTransporteCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
+    public class RegistrarConhecimentoTransporteCompletedEventArgs : RetornoCompletedEventArgs {
         
         internal RegistrarConhecimentoTransporteCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public MensagemRetorno Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MensagemRetorno)(this.results[0]));
-            }
+                base(results, exception, cancelled, userState) {
         }
     }
 }
