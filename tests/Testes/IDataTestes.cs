@@ -17,9 +17,10 @@ namespace Testes
         private const int porta = 2122;
         private const string nfse = @"<ConsultarNfseRpsResposta xmlns=""http://www.issnetonline.com.br/webserviceabrasf/vsd/servico_consultar_nfse_rps_resposta.xsd"" xmlns:tc=""http://www.issnetonline.com.br/webserviceabrasf/vsd/tipos_complexos.xsd"">
   <CompNfse><tc:Nfse><tc:InfNfse>
-    <tc:Numero>1234</tc:Numero>
+    <tc:Numero>71234</tc:Numero>
+    <tc:CodigoVerificacao>AB12CD34</tc:CodigoVerificacao>
     <tc:DataEmissao>2026-12-10</tc:DataEmissao>
-    <tc:Servico><tc:Discriminacao>Transporte rodoviário</tc:Discriminacao><tc:Valores><tc:ValorServicos>1500.00</tc:ValorServicos><tc:ValorIss>75.00</tc:ValorIss></tc:Valores></tc:Servico>
+    <tc:Servico><tc:Discriminacao>Transporte rodoviário</tc:Discriminacao><tc:Valores><tc:ValorServicos>1500.00</tc:ValorServicos><tc:ValorDeducoes>300.50</tc:ValorDeducoes><tc:Aliquota>2.5</tc:Aliquota><tc:ValorIss>75.00</tc:ValorIss><tc:DescontoIncondicionado>10.25</tc:DescontoIncondicionado></tc:Valores></tc:Servico>
     <tc:PrestadorServico>
       <tc:IdentificacaoPrestador><tc:Cnpj>12345678000199</tc:Cnpj><tc:InscricaoMunicipal>1122334</tc:InscricaoMunicipal></tc:IdentificacaoPrestador>
       <tc:Endereco><tc:Endereco>Avenida T-63</tc:Endereco><tc:Numero>1500</tc:Numero><tc:Cidade>5208707</tc:Cidade><tc:Estado>GO</tc:Estado></tc:Endereco>
@@ -90,8 +91,8 @@ namespace Testes
             var resposta = (ConsultarNfseRpsResposta)new XmlSerializer(typeof(ConsultarNfseRpsResposta)).Deserialize(new StringReader(nfse));
 
             var nota = resposta.CompNfse.Nfse.InfNfse;
-            Assert.Equal(1234, nota.Numero);
-            Assert.Equal(1500.00m, nota.Servico.Valores.ValorServicos);
+            Assert.Equal(new object[] { 71234UL, "AB12CD34" }, new object[] { nota.Numero, nota.CodigoVerificacao });
+            Assert.Equal(new[] { 1500.00m, 300.50m, 2.5m, 10.25m }, new[] { nota.Servico.Valores.ValorServicos, nota.Servico.Valores.ValorDeducoes, nota.Servico.Valores.Aliquota, nota.Servico.Valores.DescontoIncondicionado });
             Assert.Equal("1122334", nota.PrestadorServico.IdentificacaoPrestador.InscricaoMunicipal);
             Assert.Equal(5208707u, nota.PrestadorServico.Endereco.Cidade);
             Assert.Equal("98765432000110", nota.TomadorServico.IdentificacaoTomador.CpfCnpj.Cnpj);

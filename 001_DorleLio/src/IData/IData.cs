@@ -468,8 +468,8 @@ namespace DorleLio.IData
 
     /// <summary>
     /// XML serializer class for the InfNfse element of the tipos_complexos schema. Numeric fields
-    /// are read with the exact CLR types shown, so a value beyond a type's range, such as a Numero
-    /// above 65535 or a negative number, makes deserialization throw.
+    /// are read with the exact CLR types shown, so a value beyond a type's range, such as a
+    /// negative number, makes deserialization throw.
     /// </summary>
     [System.SerializableAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -477,13 +477,9 @@ namespace DorleLio.IData
     public class NfseInfNfse
     {
 
-        private ushort numeroField;
+        private ulong numeroField;
 
-        /// <summary>
-        /// As a ushort, CodigoVerificacao accepts only digits up to 65535; any letter in the
-        /// element fails deserialization.
-        /// </summary>
-        private ushort codigoVerificacaoField;
+        private string codigoVerificacaoField;
 
         private System.DateTime dataEmissaoField;
 
@@ -505,7 +501,7 @@ namespace DorleLio.IData
         /// </summary>
         private uint competenciaField;
 
-        private byte nfseSubstituidaField;
+        private ulong nfseSubstituidaField;
 
         /// <summary>
         /// Declared as object, so the serializer keeps the element's content untyped, and an empty
@@ -519,7 +515,7 @@ namespace DorleLio.IData
 
         private NfseInfNfseTomadorServico tomadorServicoField;
 
-        public ushort Numero
+        public ulong Numero
         {
             get
             {
@@ -531,7 +527,7 @@ namespace DorleLio.IData
             }
         }
 
-        public ushort CodigoVerificacao
+        public string CodigoVerificacao
         {
             get
             {
@@ -645,7 +641,7 @@ namespace DorleLio.IData
             }
         }
 
-        public byte NfseSubstituida
+        public ulong NfseSubstituida
         {
             get
             {
@@ -712,13 +708,13 @@ namespace DorleLio.IData
     public class NfseInfNfseIdentificacaoRps
     {
 
-        private ushort numeroField;
+        private ulong numeroField;
 
         private byte serieField;
 
         private byte tipoField;
 
-        public ushort Numero
+        public ulong Numero
         {
             get
             {
@@ -846,11 +842,6 @@ namespace DorleLio.IData
         }
     }
 
-    /// <summary>
-    /// Most amounts here are declared as byte, so each must be a whole number from 0 to 255; a
-    /// value such as "0.00" or "300" makes deserialization throw, whereas the decimal fields accept
-    /// fractions.
-    /// </summary>
     [System.SerializableAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.issnetonline.com.br/webserviceabrasf/vsd/tipos_complexos.xsd")]
@@ -859,37 +850,33 @@ namespace DorleLio.IData
 
         private decimal valorServicosField;
 
-        private byte valorDeducoesField;
+        private decimal valorDeducoesField;
 
-        private byte valorPisField;
+        private decimal valorPisField;
 
-        private byte valorCofinsField;
+        private decimal valorCofinsField;
 
-        private byte valorInssField;
+        private decimal valorInssField;
 
         private decimal valorIrField;
 
-        private byte valorCsllField;
+        private decimal valorCsllField;
 
         private byte issRetidoField;
 
         private decimal baseCalculoField;
 
-        /// <summary>
-        /// As a byte, Aliquota accepts only a whole number from 0 to 255; a fractional rate such as
-        /// 2.5 is rejected.
-        /// </summary>
-        private byte aliquotaField;
+        private decimal aliquotaField;
 
         private decimal valorLiquidoNfseField;
 
         private decimal valorIssField;
 
-        private byte valorIssRetidoField;
+        private decimal valorIssRetidoField;
 
-        private byte descontoCondicionadoField;
+        private decimal descontoCondicionadoField;
 
-        private byte descontoIncondicionadoField;
+        private decimal descontoIncondicionadoField;
 
         public decimal ValorServicos
         {
@@ -903,7 +890,7 @@ namespace DorleLio.IData
             }
         }
 
-        public byte ValorDeducoes
+        public decimal ValorDeducoes
         {
             get
             {
@@ -915,7 +902,7 @@ namespace DorleLio.IData
             }
         }
 
-        public byte ValorPis
+        public decimal ValorPis
         {
             get
             {
@@ -927,7 +914,7 @@ namespace DorleLio.IData
             }
         }
 
-        public byte ValorCofins
+        public decimal ValorCofins
         {
             get
             {
@@ -939,7 +926,7 @@ namespace DorleLio.IData
             }
         }
 
-        public byte ValorInss
+        public decimal ValorInss
         {
             get
             {
@@ -963,7 +950,7 @@ namespace DorleLio.IData
             }
         }
 
-        public byte ValorCsll
+        public decimal ValorCsll
         {
             get
             {
@@ -999,7 +986,7 @@ namespace DorleLio.IData
             }
         }
 
-        public byte Aliquota
+        public decimal Aliquota
         {
             get
             {
@@ -1035,7 +1022,7 @@ namespace DorleLio.IData
             }
         }
 
-        public byte ValorIssRetido
+        public decimal ValorIssRetido
         {
             get
             {
@@ -1047,7 +1034,7 @@ namespace DorleLio.IData
             }
         }
 
-        public byte DescontoCondicionado
+        public decimal DescontoCondicionado
         {
             get
             {
@@ -1059,7 +1046,7 @@ namespace DorleLio.IData
             }
         }
 
-        public byte DescontoIncondicionado
+        public decimal DescontoIncondicionado
         {
             get
             {
