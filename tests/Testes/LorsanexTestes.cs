@@ -44,16 +44,18 @@ namespace Testes
         public void execute_registra_no_parceiro_os_documentos_autorizados_completos()
         {
             var id = cadastraLorsanex("senhalor");
+            var semComposicao = documento(id, Situacao.Autorizado, "XYZ9876", 90m, "52261212345678000199570010000000121000000121");
             var completo = documento(id, Situacao.Autorizado, "XYZ9876", 150.5m, conhecimento, nota1, nota2);
             var semValor = documento(id, Situacao.Autorizado, "XYZ9876", 0, "52261212345678000199570010000000111000000111", nota3);
+            var recusado = documento(cadastraLorsanex("errada"), Situacao.Autorizado, "XYZ9876", 80m, "52261212345678000199570010000000131000000131", nota3);
 
             new DorleLio.IntegracaoSistema().execute();
 
             Assert.Equal(new[] { nota1, conhecimento, "10/12/2026 14:30", "XYZ9876", "150.5" },
                 System.Xml.Linq.XElement.Parse(this.le("lorsanex/conhecimentos/" + conhecimento + ".xml")).Elements().Select(e => e.Value));
             Assert.Single(Directory.GetFiles(Path.Combine(this.pasta, "lorsanex/conhecimentos")));
-            Assert.Equal(new[] { (int)Situacao.Enviado, (int)Situacao.Autorizado }, banco.consultar<int>("select situacao from documentointegracao where id in (@p0, @p1) order by id", completo, semValor));
-            Assert.Equal((int)TipoXmlEnvio.DocumentoGerado, valor<int>("select tipoxmlenvio from xmlintegracao"));
+            Assert.Equal(new[] { (int)Situacao.Autorizado, (int)Situacao.Enviado, (int)Situacao.Autorizado, (int)Situacao.Autorizado }, banco.consultar<int>("select situacao from documentointegracao where id in (@p0, @p1, @p2, @p3) order by id", semComposicao, completo, semValor, recusado));
+            Assert.Equal(new[] { (int)TipoXmlEnvio.DocumentoGerado, (int)TipoXmlEnvio.DocumentoGerado }, banco.consultar<int>("select tipoxmlenvio from xmlintegracao"));
         }
 
         [Fact]

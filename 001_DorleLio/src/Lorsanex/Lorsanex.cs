@@ -24,8 +24,8 @@ namespace DorleLio.Lorsanex
         /// </summary>
         public override bool buscaXMLNotasFiscais(long idCadastro, Ambiente ambiente, int grupo, int empresa, int filial, int unidade, string cnpj, string usuario, string senha, string token, string codigoTransportadora)
         {
-            // Stays false unless the service answers code "1", including when an exception is
-            // caught and logged.
+            // False unless the service answers code "1" and the batch is imported; an exception
+            // caught and logged also returns false.
             bool retorno = false;
 
             try
@@ -95,6 +95,7 @@ namespace DorleLio.Lorsanex
             catch (Exception ex)
             {
                 Logger.Logger.error(this.ToString(), ex);
+                retorno = false;
             }
 
             return retorno;
@@ -139,12 +140,12 @@ namespace DorleLio.Lorsanex
 
                 foreach (var documento in documentos)
                 {
-                    // Only the first composition key is sent; a document with none throws and
-                    // stops the rest of the loop.
+                    // Only the first composition key is sent; a document with none is skipped and
+                    // stays Autorizado.
                     DocumentoIntegracaoComposicao composicao = documentoNegocio.buscarComposicao(documento.id).FirstOrDefault();
+                    if (composicao == null)
+                        continue;
 
-                    // The service's answer is logged but not checked, so the document is marked
-                    // Enviado even if the service rejected it.
                     var retorno = lorsanexDados.RegistrarConhecimentoTransporte(dadosAutenticacao, composicao.chaveAcesso, documento.chaveAcesso, documento.dtAutorizacao.Value.ToString("dd/MM/yyyy HH:mm"), documento.placa, decimal.Parse(documento.valor.ToString()));
 
                     Model.Integracao.XmlIntegracao xml = new Model.Integracao.XmlIntegracao();
@@ -157,10 +158,13 @@ namespace DorleLio.Lorsanex
 
                     new BLL.Integracao.XmlIntegracao().inserir(xml);
 
-                    // Marked Enviado so the next run, which selects only Autorizado, does not send
-                    // it again.
-                    documento.situacao = Model.Enums.Integracao.Situacao.Enviado;
-                    documentoNegocio.atualizaDocumento(documento);
+                    // Marked Enviado, once the service accepts it with code "1", so the next run,
+                    // which selects only Autorizado, does not send it again.
+                    if (retorno.Codigo == "1")
+                    {
+                        documento.situacao = Model.Enums.Integracao.Situacao.Enviado;
+                        documentoNegocio.atualizaDocumento(documento);
+                    }
                 }
             }
             catch (Exception ex)
