@@ -110,6 +110,7 @@ namespace BLL.PelvivioImportacao
                 entidade.extensao = System.IO.Path.GetExtension(file.Name).Replace(".", string.Empty);
                 entidade.conteudoArquivo = buffer;
                 entidade.tamanho = buffer.Length;
+                entidade.largura = (int)buffer.Length;
                 // Files that cannot be opened as an image are skipped here and do not fail the
                 // import, so their height stays unset.
                 try
@@ -128,7 +129,6 @@ namespace BLL.PelvivioImportacao
                 catch (System.Exception)
                 {
                 }
-                entidade.largura = (int)buffer.Length;
                 entidade.tipoArquivo_id = 105;
                 //conexao com o banco de dados
                 entidade = (Model.Arquivo.ArquivoBinario)rep.inserir(entidade);

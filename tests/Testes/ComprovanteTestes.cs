@@ -53,7 +53,7 @@ namespace Testes
             Assert.Equal("png", gravado.extensao);
             Assert.Equal((int)arquivo.Length, gravado.tamanho);
             Assert.Equal(File.ReadAllBytes(arquivo.FullName), gravado.conteudoArquivo);
-            Assert.Equal(30, gravado.altura);
+            Assert.Equal(new int?[] { 20, 30 }, new[] { gravado.largura, gravado.altura });
         }
 
         [Fact]
