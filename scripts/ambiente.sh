@@ -13,7 +13,12 @@ if [ -n "$faltam" ]; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y $faltam
 fi
 
-pg_ctlcluster 15 main status >/dev/null 2>&1 || pg_ctlcluster 15 main start
+# Um servidor morto sem parar deixa o pid no postmaster.pid e no .lock do socket; se esse pid ainda
+# está na tabela de processos, o pg_ctl dá o servidor por vivo e o postgres não sobe.
+if ! pg_isready -q; then
+    rm -f /var/run/postgresql/.s.PGSQL.5432.lock
+    pg_ctlcluster 15 main start
+fi
 
 su postgres -c "psql -q -v ON_ERROR_STOP=1" <<'SQL'
 drop database if exists dorlelio with (force);
