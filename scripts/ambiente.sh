@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Prepara esta máquina para compilar, rodar e testar: pacotes do Debian, PostgreSQL e o banco do
-# projeto (papel e banco dorlelio, recriados vazios com 005_DAL/schema.sql).
+# projeto (papel e banco dorlelio, recriados vazios com DAL/schema.sql).
 set -e
 cd "$(dirname "$0")/.."
 
@@ -26,4 +26,4 @@ drop role if exists dorlelio;
 create role dorlelio login password 'dorlelio';
 create database dorlelio owner dorlelio;
 SQL
-PGPASSWORD=dorlelio psql -h localhost -U dorlelio -d dorlelio -q -v ON_ERROR_STOP=1 -f 005_DAL/schema.sql
+PGPASSWORD=dorlelio psql -h localhost -U dorlelio -d dorlelio -q -v ON_ERROR_STOP=1 -f DAL/schema.sql
