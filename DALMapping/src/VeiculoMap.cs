@@ -28,7 +28,7 @@ namespace DAL.Mapping
             this.Property(t => t.grupo).HasColumnName("grupo");
             this.Property(t => t.empresa).HasColumnName("empresa");
             this.Property(t => t.filial).HasColumnName("filial");
-            this.Property(t => t.empresalocado).HasColumnName("empresalocado");
+            this.Property(t => t.empresaLocado).HasColumnName("empresalocado");
             this.Property(t => t.filialLocado).HasColumnName("filiallocado");
             // Fourth part of the hiring unit key; the column name is "unidadelocado", without the
             // _id suffix.
@@ -177,11 +177,9 @@ namespace DAL.Mapping
             this.Property(t => t.usuarioRastreamentoWebVeiculo).HasColumnName("usuariorastreamentowebveiculo");
             // Stored as-is, with no length limit in this mapping.
             this.Property(t => t.senhaRastreamentoWebVeiculo).HasColumnName("senharastreamentowebveiculo");
-            // The property name has odd internal casing; only the column name
-            // "nomeultimagerenciadorarisco" matters to the database.
-            this.Property(t => t.nomeultImaGerenciadoraRisco).HasColumnName("nomeultimagerenciadorarisco")
+            this.Property(t => t.nomeUltimaGerenciadoraRisco).HasColumnName("nomeultimagerenciadorarisco")
                 .HasMaxLength(60);
-            this.Property(t => t.foneultImaGerenciadoraRisco).HasColumnName("foneultimagerenciadorarisco")
+            this.Property(t => t.foneUltimaGerenciadoraRisco).HasColumnName("foneultimagerenciadorarisco")
                 .HasMaxLength(20);
             // The digit counts are required while contagemMarcadorRefrigeracao below is optional,
             // so a refrigeration counter may be missing while the digit count is present.
@@ -192,12 +190,10 @@ namespace DAL.Mapping
             this.Property(t => t.contagemMarcador).HasColumnName("contagemmarcador")
                 .IsRequired();
             this.Property(t => t.contagemMarcadorRefrigeracao).HasColumnName("contagemmarcadorrefrigeracao");
-            // The property spells "implantAcao" with a capital A, but the column is
-            // "marcacaorodadaimplantacao"; renaming the property must keep this column name.
-            this.Property(t => t.marcacaoRodadaimplantAcao).HasColumnName("marcacaorodadaimplantacao");
+            this.Property(t => t.marcacaoRodadaImplantacao).HasColumnName("marcacaorodadaimplantacao");
             this.Property(t => t.marcacaoRodadaSistema).HasColumnName("marcacaorodadasistema");
             this.Property(t => t.marcacaoRodadaTotal).HasColumnName("marcacaorodadatotal");
-            this.Property(t => t.marcacaoRodadaimplantAcaoRefrigeracao).HasColumnName("marcacaorodadaimplantacaorefrigeracao");
+            this.Property(t => t.marcacaoRodadaImplantacaoRefrigeracao).HasColumnName("marcacaorodadaimplantacaorefrigeracao");
             this.Property(t => t.marcacaoRodadaSistemaRefrigeracao).HasColumnName("marcacaorodadasistemarefrigeracao");
             this.Property(t => t.marcacaoRodadaTotalRefrigeracao).HasColumnName("marcacaorodadatotalrefrigeracao");
             this.Property(t => t.contagemMarcadorAtualizouMarcacaoRodadaSistema).HasColumnName("contagemmarcadoratualizoumarcacaorodadasistema");
@@ -246,13 +242,13 @@ namespace DAL.Mapping
             this.HasRequired(t => t.fornecedorNotaFiscal)
                 .WithMany(d => d.veiculo_fornecedorNotaFiscal)
                 .HasForeignKey(d => d.fornecedorNotaFiscal_id);
-            // Composite key: grupo, empresalocado, filialLocado and unidadeLocado_id must line up
+            // Composite key: grupo, empresaLocado, filialLocado and unidadeLocado_id must line up
             // in this order with the key columns of the hiring unit entity; reordering them or
             // changing a type breaks the model at startup. grupo is shared with the vehicle's own
             // group, so a vehicle can only point to a unit in its own group.
             this.HasRequired(t => t.unidadeLocado)
                 .WithMany(d => d.veiculo_unidadeLocado)
-                .HasForeignKey(d => new { d.grupo, d.empresalocado, d.filialLocado, d.unidadeLocado_id });
+                .HasForeignKey(d => new { d.grupo, d.empresaLocado, d.filialLocado, d.unidadeLocado_id });
 
         }
     }

@@ -8,7 +8,7 @@ namespace Model
         public int? grupo { get; set; }
         public int? empresa { get; set; }
         public int? filial { get; set; }
-        public int? empresalocado { get; set; }
+        public int? empresaLocado { get; set; }
         public int? filialLocado { get; set; }
         public int? unidadeLocado_id { get; set; }
         public System.DateTime? dtinc { get; set; }
@@ -92,16 +92,16 @@ namespace Model
         public string enderecoWebRastreamentoVeiculo { get; set; }
         public string usuarioRastreamentoWebVeiculo { get; set; }
         public string senhaRastreamentoWebVeiculo { get; set; }
-        public string nomeultImaGerenciadoraRisco { get; set; }
-        public string foneultImaGerenciadoraRisco { get; set; }
+        public string nomeUltimaGerenciadoraRisco { get; set; }
+        public string foneUltimaGerenciadoraRisco { get; set; }
         public int quantidadeDigitosMarcador { get; set; }
         public int quantidadeDigitosMarcadorRefrigeracao { get; set; }
         public int contagemMarcador { get; set; }
         public int? contagemMarcadorRefrigeracao { get; set; }
-        public decimal? marcacaoRodadaimplantAcao { get; set; }
+        public decimal? marcacaoRodadaImplantacao { get; set; }
         public decimal? marcacaoRodadaSistema { get; set; }
         public decimal? marcacaoRodadaTotal { get; set; }
-        public decimal? marcacaoRodadaimplantAcaoRefrigeracao { get; set; }
+        public decimal? marcacaoRodadaImplantacaoRefrigeracao { get; set; }
         public decimal? marcacaoRodadaSistemaRefrigeracao { get; set; }
         public decimal? marcacaoRodadaTotalRefrigeracao { get; set; }
         public int? contagemMarcadorAtualizouMarcacaoRodadaSistema { get; set; }
