@@ -50,7 +50,7 @@ namespace BLL.PelvivioImportacao
                                                doc.DiferenciadorNumeroSequencia.Value,
                                                doc.Serie.Value,
                                                doc.NumeroSequencia.Value,
-                                               (int)doc.TipoDocumento.Value);
+                                               doc.TipoDocumento.Value);
 
                             if (retorno.situacaoArquivo == Model.Enums.SituacaoArquivo.ok) retorno.situacaoArquivo = Model.Enums.SituacaoArquivo.i;
 
@@ -88,12 +88,11 @@ namespace BLL.PelvivioImportacao
         {
             try
             {
-                Model.Arquivo.ArquivoBinario entidade = null;
                 var rep = new DAL.Repositorio.Arquivo.ArquivoBinario();
 
                 byte[] buffer = Util.Arquivo.FileToByteArray(file.FullName);
 
-                entidade = new Model.Arquivo.ArquivoBinario();
+                var entidade = new Model.Arquivo.ArquivoBinario();
                 entidade.id = rep.sequence();
                 entidade.dtinc = System.DateTime.Now;
                 entidade.grupo = grupo;
@@ -110,7 +109,7 @@ namespace BLL.PelvivioImportacao
                 entidade.extensao = System.IO.Path.GetExtension(file.Name).Replace(".", string.Empty);
                 entidade.conteudoArquivo = buffer;
                 entidade.tamanho = buffer.Length;
-                entidade.largura = (int)buffer.Length;
+                entidade.largura = buffer.Length;
                 // Files that cannot be opened as an image are skipped here and do not fail the
                 // import, so their height stays unset.
                 try
@@ -131,7 +130,7 @@ namespace BLL.PelvivioImportacao
                 }
                 entidade.tipoArquivo_id = 105;
                 //conexao com o banco de dados
-                entidade = (Model.Arquivo.ArquivoBinario)rep.inserir(entidade);
+                rep.inserir(entidade);
             }
             catch (System.Exception ex)
             {

@@ -116,10 +116,5 @@ namespace DAL.Repositorio.Arquivo
         {
             return this.consultar<long>("select nextval('arquivobinario_id_seq')").Single();
         }
-
-        public Model.Arquivo.ArquivoBinario inserir(Model.Arquivo.ArquivoBinario entidade)
-        {
-            return this.inserir<Model.Arquivo.ArquivoBinario>(entidade);
-        }
     }
 }

@@ -136,7 +136,7 @@ namespace DorleLio.Lorsanex
 
                 // Only documents with a plate, a positive value and an authorisation date are
                 // sent; the others stay Autorizado and are retried on later runs.
-                List<Model.Integracao.DocumentoIntegracao> documentos = documentoNegocio.buscarPorTipo(idCadastro, Situacao.Autorizado).Where(x => !string.IsNullOrEmpty(x.placa) && x.valor > 0 && !string.IsNullOrEmpty(x.dtAutorizacao.ToString())).ToList();
+                List<Model.Integracao.DocumentoIntegracao> documentos = documentoNegocio.buscarPorTipo(idCadastro, Situacao.Autorizado).Where(x => !string.IsNullOrEmpty(x.placa) && x.valor > 0 && x.dtAutorizacao.HasValue).ToList();
 
                 foreach (var documento in documentos)
                 {
@@ -146,7 +146,7 @@ namespace DorleLio.Lorsanex
                     if (composicao == null)
                         continue;
 
-                    var retorno = lorsanexDados.RegistrarConhecimentoTransporte(dadosAutenticacao, composicao.chaveAcesso, documento.chaveAcesso, documento.dtAutorizacao.Value.ToString("dd/MM/yyyy HH:mm"), documento.placa, decimal.Parse(documento.valor.ToString()));
+                    var retorno = lorsanexDados.RegistrarConhecimentoTransporte(dadosAutenticacao, composicao.chaveAcesso, documento.chaveAcesso, documento.dtAutorizacao.Value.ToString("dd/MM/yyyy HH:mm"), documento.placa, documento.valor.Value);
 
                     Model.Integracao.XmlIntegracao xml = new Model.Integracao.XmlIntegracao();
                     xml.xmlEnvio = Serializacao.Serialize(dadosAutenticacao).OuterXml;
