@@ -142,7 +142,7 @@ namespace DorleLio
                 paramCliente.clienteAmbiente[0].versao = about.versaoSistema;
                 paramCliente.clienteAmbiente[0].release = about.releaseSistema;
                 paramCliente.clienteAmbiente[0].subRelease = about.subReleaseSistema;
-                paramCliente.clienteAmbiente[0].tipoAmbiente = 1;
+                paramCliente.clienteAmbiente[0].tipoAmbiente = (int)Model.Enums.Integracao.Ambiente.Producao;
 
                 rest.postDados = JsonConvert.SerializeObject(paramCliente, Formatting.Indented);
 

@@ -179,7 +179,7 @@ namespace DorleLio
                 {
                     // Each access key of the composition is imported separately, carrying the
                     // predocument's series, number and differentiator.
-                    bll.importaXML(doc.grupo, doc.empresa, doc.filial, doc.unidade, 2, nfe.chaveAcesso, true, false, true, doc.filial, doc.unidade, doc.diferenciadorNumero, doc.serie, doc.numero, null);
+                    bll.importaXML(doc.grupo, doc.empresa, doc.filial, doc.unidade, (int)Enums.Integracao.TipoDocumento.CTe, nfe.chaveAcesso, true, false, true, doc.filial, doc.unidade, doc.diferenciadorNumero, doc.serie, doc.numero, null);
                 }
             }
         }
