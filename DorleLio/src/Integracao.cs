@@ -84,13 +84,13 @@ namespace DorleLio
             restVersao.login(modelAbout.usuarioNorveTor, modelAbout.senhaNorveTor);
             var restRetornoVersao = restVersao.MakeRequest();
 
-            List<Model.Manutencao.GerenciamentoServicoVersao> lstserivoVersao = null;
+            List<Model.Manutencao.GerenciamentoServicoVersao> lstServicoVersao = null;
             // A failure in the version list is only logged, and the service list below is still
             // fetched.
             try
             {
-                lstserivoVersao = JsonConvert.DeserializeObject<List<Model.Manutencao.GerenciamentoServicoVersao>>(restRetornoVersao.retorno.Replace(@"\", String.Empty));
-                repVersao.incluirAtualizarRegistros(lstserivoVersao);
+                lstServicoVersao = JsonConvert.DeserializeObject<List<Model.Manutencao.GerenciamentoServicoVersao>>(restRetornoVersao.retorno.Replace(@"\", String.Empty));
+                repVersao.incluirAtualizarRegistros(lstServicoVersao);
             }
             catch (Exception e)
             {
